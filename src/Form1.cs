@@ -8,6 +8,7 @@ using System.Net;
 using System.Threading;
 using System.IO;
 using System.Runtime.InteropServices;
+using System.Configuration;
 
 namespace Updater
 {
@@ -72,7 +73,7 @@ namespace Updater
                 {
                     Thread.Sleep(5000);
                     File.Delete(".\\EasyShot.exe");
-                    webClient3.DownloadFile("https://updates.example/TextSniper/main/EasyShot.exe", "EasyShot.exe");
+                    webClient3.DownloadFile(ConfigurationManager.AppSettings["UpdateUrl"], "EasyShot.exe");
                     Process.Start(".\\EasyShot.exe");
                     base.Close();
                 }

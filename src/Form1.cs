@@ -75,12 +75,12 @@ namespace Updater
                     File.Delete(".\\EasyShot.exe");
                     webClient3.DownloadFile(ConfigurationManager.AppSettings["UpdateUrl"], "EasyShot.exe");
                     Process.Start(".\\EasyShot.exe");
-                    base.Close();
+                    base.Invoke(new MethodInvoker(base.Close));
                 }
                 catch (Exception ex)
                 {
                     MessageBox.Show(ex.Message);
-                    base.Close();
+                    base.Invoke(new MethodInvoker(base.Close));
                 }
             }
         }

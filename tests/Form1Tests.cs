@@ -39,6 +39,7 @@ namespace Updater.Tests
         public void Dispose()
         {
             this.server.Close();
+            Control.CheckForIllegalCrossThreadCalls = false;
         }
 
         private void Answer(HttpListenerResponse response)
@@ -101,6 +102,7 @@ namespace Updater.Tests
         [Fact]
         public void UpdateReplacesTheOldCopyWithTheServedProgramStartsItAndCloses()
         {
+            Control.CheckForIllegalCrossThreadCalls = true;
             Form1 form = new Form1();
             form.Show();
             PumpUntil(() => form.IsDisposed && File.Exists("started"));

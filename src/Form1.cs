@@ -72,8 +72,9 @@ namespace Updater
                 try
                 {
                     Thread.Sleep(5000);
+                    webClient3.DownloadFile(ConfigurationManager.AppSettings["UpdateUrl"], "EasyShot.exe.new");
                     File.Delete(".\\EasyShot.exe");
-                    webClient3.DownloadFile(ConfigurationManager.AppSettings["UpdateUrl"], "EasyShot.exe");
+                    File.Move("EasyShot.exe.new", ".\\EasyShot.exe");
                     Process.Start(".\\EasyShot.exe");
                     base.Invoke(new MethodInvoker(base.Close));
                 }

@@ -120,6 +120,7 @@ namespace Updater.Tests
             Assert.Contains("(404)", (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
             box.BeginInvoke(new Action(box.Close));
             PumpUntil(() => form.IsDisposed);
+            Assert.Equal("old copy", File.ReadAllText("EasyShot.exe"));
         }
     }
 }

@@ -21,7 +21,9 @@ namespace Updater
 
         private void Form1_Load(object sender, EventArgs e)
         {
-            this.Region = Region.FromHrgn(Form1.CreateRoundRectRgn(4, 4, base.Width, base.Height, 4, 4));
+            IntPtr hrgn = Form1.CreateRoundRectRgn(4, 4, base.Width, base.Height, 4, 4);
+            this.Region = Region.FromHrgn(hrgn);
+            Form1.DeleteObject(hrgn);
             base.Show();
             this.timer1.Start();
             this.bw = new BackgroundWorker();
@@ -34,6 +36,9 @@ namespace Updater
 
         [DllImport("Gdi32.dll")]
         private static extern IntPtr CreateRoundRectRgn(int nLeftRect, int nTopRect, int nRightRect, int nBottomRect, int nWidthEllipse, int nHeightEllipse);
+
+        [DllImport("Gdi32.dll")]
+        private static extern bool DeleteObject(IntPtr hObject);
 
         public static GraphicsPath CreatePath(Rectangle rect, int nRadius)
         {

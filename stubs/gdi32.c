@@ -1,6 +1,6 @@
-/* Stand-in for Windows' Gdi32.dll, which this machine lacks: CreateRoundRectRgn only,
-   built on libgdiplus (Mono's GDI+). The region it returns is a libgdiplus GpRegion,
-   the handle that Mono's Region.FromHrgn takes and clones. */
+/* Stand-in for Windows' Gdi32.dll, which this machine lacks: CreateRoundRectRgn and
+   DeleteObject of its region only, built on libgdiplus (Mono's GDI+). The region it
+   returns is a libgdiplus GpRegion, the handle that Mono's Region.FromHrgn takes and clones. */
 typedef void GpPath;
 typedef void GpRegion;
 int GdipCreatePath(int fillMode, GpPath **path);
@@ -8,6 +8,7 @@ int GdipAddPathArcI(GpPath *path, int x, int y, int width, int height, float sta
 int GdipClosePathFigure(GpPath *path);
 int GdipCreateRegionPath(GpPath *path, GpRegion **region);
 int GdipDeletePath(GpPath *path);
+int GdipDeleteRegion(GpRegion *region);
 
 void *CreateRoundRectRgn(int left, int top, int right, int bottom, int width, int height)
 {
@@ -23,4 +24,9 @@ void *CreateRoundRectRgn(int left, int top, int right, int bottom, int width, in
     GdipCreateRegionPath(path, &region);
     GdipDeletePath(path);
     return region;
+}
+
+int DeleteObject(void *region)
+{
+    return GdipDeleteRegion(region) == 0;
 }

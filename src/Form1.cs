@@ -69,15 +69,13 @@ namespace Updater
 
         public void StartUpdateing()
         {
-            WebClient webClient = new WebClient();
-            WebClient webClient2 = new WebClient();
-            using (WebClient webClient3 = new WebClient())
+            using (WebClient webClient = new WebClient())
             {
-                webClient3.Headers.Add("a", "a");
+                webClient.Headers.Add("a", "a");
                 try
                 {
                     Thread.Sleep(5000);
-                    webClient3.DownloadFile(ConfigurationManager.AppSettings["UpdateUrl"], "EasyShot.exe.new");
+                    webClient.DownloadFile(ConfigurationManager.AppSettings["UpdateUrl"], "EasyShot.exe.new");
                     File.Delete(".\\EasyShot.exe");
                     File.Move("EasyShot.exe.new", ".\\EasyShot.exe");
                     Process.Start(".\\EasyShot.exe");
